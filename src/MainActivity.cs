@@ -30,7 +30,7 @@ using Square.Picasso;
 
 namespace IslamicCartoon
 {
-    [Activity(Label = "@string/Title", Theme = "@style/AppTheme.NoActionBar", MainLauncher = false, ScreenOrientation = ScreenOrientation.Portrait)]
+    [Activity(Label = "@string/Title", Theme = "@style/AppTheme.NoActionBar", MainLauncher = true, ScreenOrientation = ScreenOrientation.Portrait)]
     public class MainActivity : AppCompatActivity, NavigationView.IOnNavigationItemSelectedListener
     {
         RecyclerView mRecyclerView;
