@@ -106,7 +106,7 @@ public class Intent
   public Intent(string action, Net.Uri uri) => Data = uri;
   public Net.Uri Data { get; }
   public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
-  public string GetStringExtra(string name) => extras[name];
+  public string GetStringExtra(string name) => extras.GetValueOrDefault(name);
 }
 }
 
@@ -239,7 +239,7 @@ public class SearchView : View
   public class QueryTextChangeEventArgs(string newText) : EventArgs { public string NewText => newText; }
   public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
   public string QueryHint;
-  public void SetQuery(string query, bool submit) => QueryTextChange(this, new(query));
+  public void SetQuery(string query, bool submit) => QueryTextChange?.Invoke(this, new(query));
 }
 }
 
@@ -281,7 +281,7 @@ public class RecyclerView : ViewGroup
     public abstract int ItemCount { get; }
     public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
     public abstract void OnBindViewHolder(ViewHolder holder, int position);
-    public void NotifyDataSetChanged() => Owner.Bind();
+    public void NotifyDataSetChanged() => Owner?.Bind();
   }
 }
 
