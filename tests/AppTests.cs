@@ -26,6 +26,7 @@ public class AppTests
     Home();
     for (int i = 0; i < Album.Length; i++) Assert.Equal(Of(i), Shown(Grid.GetChildAt(i)));
     Assert.Equal(Album[4].CartoonImageURL, ((ImageView)Banner.GetChildAt(Banner.ChildCount - 1)).Picture);
+    Assert.NotNull(Find<AndroidX.AppCompat.Widget.Toolbar>(toolbar));
     Assert.NotNull(Find<Android.Gms.Ads.AdView>(adView).LoadedRequest);
     Assert.True(System.Threading.SpinWait.SpinUntil(() => Firebase.Iid.FirebaseInstanceId.Instance.Token != null, 5000));
   }
