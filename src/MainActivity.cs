@@ -126,9 +126,6 @@ namespace IslamicCartoon
                     // under each banner image.
                     mImageView.SetPadding(5, 5, 5, 55);
 
-                    int screenLayout = (int)Resources.Configuration.ScreenLayout;
-                    screenLayout &= (int)ScreenLayoutSize.SizeMask;
-
                     Picasso.Get()
                         .Load(mCartoonAlbum.listCartoons[i].CartoonImageURL)
                         .Placeholder(Resource.Drawable.sample_image)
@@ -207,7 +204,7 @@ namespace IslamicCartoon
 
         public void TaskSchedulerOnUnobservedTaskException(object sender, UnobservedTaskExceptionEventArgs e)
         {
-            var newExc = new Exception("TaskSchedulerOnUnobservedTaskException", e.Exception as System.Exception);
+            var newExc = new Exception("TaskSchedulerOnUnobservedTaskException", e.Exception);
             LogUnhandledException(newExc);
         }
 
@@ -244,7 +241,6 @@ namespace IslamicCartoon
         {
             try
             {
-                int position = e + 1; 
                 if (!Global.IsInternet(Android.App.Application.Context))
                 {
 

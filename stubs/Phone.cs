@@ -72,14 +72,12 @@ public static class AndroidEnvironment { public static event EventHandler<RaiseT
 
 namespace Android.OS { public class Bundle { } }
 namespace Android.Graphics { public class Bitmap { } public static class BitmapFactory { public static Bitmap DecodeByteArray(byte[] data, int offset, int length) => new(); } }
-namespace Android.Content.PM { public enum ScreenOrientation { Portrait = 1 } public enum Permission { Granted } public enum ScreenLayoutSize { SizeMask = 15 } }
+namespace Android.Content.PM { public enum ScreenOrientation { Portrait = 1 } public enum Permission { Granted } }
 
 namespace Android.Content.Res
 {
-public class Configuration { public int ScreenLayout = 2; }
 public class Resources
 {
-  public Configuration Configuration { get; } = new();
   public string GetString(int id) => Device.Xml("Resources/values/strings.xml").Elements().First(e => Device.At(e, "name") == Device.Name(id)).Value;
 }
 }
