@@ -111,36 +111,36 @@ namespace IslamicCartoon
                     Android.Util.Log.Debug("TAG", "{0} {1}", instanceID.Token,
                    instanceID.GetToken(GetString(Resource.String.sendid), "FCM")); //توليد جديد
                 });
-                LinearLayout relativeLayout = FindViewById<LinearLayout>(Resource.Id.linearLayout1);
+                LinearLayout linearLayout = FindViewById<LinearLayout>(Resource.Id.linearLayout1);
                 SfRotator rotator = new SfRotator(this);
                 List<SfRotatorItem> list = new List<SfRotatorItem>();
                 // The banner takes the first five albums, so listCartoons must hold at least five
                 // entries or indexing throws here during OnCreate.
                 for (int i = 0; i < 5; i++)
                 {
-                    SfRotatorItem item1 = new SfRotatorItem(this);
+                    SfRotatorItem item = new SfRotatorItem(this);
 
-                    ImageView mImageView = new ImageView(this);
-                    mImageView.SetScaleType(ImageView.ScaleType.FitXy);
+                    ImageView imageView = new ImageView(this);
+                    imageView.SetScaleType(ImageView.ScaleType.FitXy);
                     // The bottom padding of 55 is larger than the other sides and leaves space
                     // under each banner image.
-                    mImageView.SetPadding(5, 5, 5, 55);
+                    imageView.SetPadding(5, 5, 5, 55);
 
                     Picasso.Get()
                         .Load(mCartoonAlbum.listCartoons[i].CartoonImageURL)
                         .Placeholder(Resource.Drawable.sample_image)
                         .Error(Resource.Drawable.error)
                         .Fit()
-                        .Into(mImageView);
+                        .Into(imageView);
 
-                    mImageView.Click += ImageView_Click;
+                    imageView.Click += ImageView_Click;
                     // The tag packs key and URL joined by '|'. ImageView_Click splits on '|' and
                     // reads parts 0 and 1, so a key containing '|' would shift the URL into the
                     // wrong extra.
-                    mImageView.Tag = mCartoonAlbum.listCartoons[i].CartoonKey + "|" +
+                    imageView.Tag = mCartoonAlbum.listCartoons[i].CartoonKey + "|" +
                         mCartoonAlbum.listCartoons[i].CartoonImageURL;
-                    item1.Content = mImageView;
-                    list.Add(item1);
+                    item.Content = imageView;
+                    list.Add(item);
                 }
                 rotator.DataSource = list;
                 // Index 2 is the middle of the five banner items.
@@ -149,7 +149,7 @@ namespace IslamicCartoon
                 // Each banner item stays for 5000 ms, which is 5 seconds, before auto-play moves
                 // on.
                 rotator.NavigationDelay = 5000;
-                relativeLayout.AddView(rotator);
+                linearLayout.AddView(rotator);
             }
         }
 
@@ -163,8 +163,8 @@ namespace IslamicCartoon
             }
             else
             {
-                ImageView mImageView = (ImageView)sender;
-                string[] str = mImageView.Tag.ToString().Split('|');
+                ImageView imageView = (ImageView)sender;
+                string[] str = imageView.Tag.ToString().Split('|');
                 Intent intent = new Intent(this, typeof(SectionsActivity));
                 intent.PutExtra("CartoonKey", str[0]);
                 intent.PutExtra("CartoonImageURL", str[1]);
@@ -180,9 +180,9 @@ namespace IslamicCartoon
         {
 
             Bitmap bm = null;
-            using (WebClient mStreamWeb = new WebClient())
+            using (WebClient webClient = new WebClient())
             {
-                var img = mStreamWeb.DownloadData(url);
+                var img = webClient.DownloadData(url);
                 if (img != null && img.Length > 0)
                 {
                     bm = BitmapFactory.DecodeByteArray(img, 0, img.Length);
